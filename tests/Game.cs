@@ -1,0 +1,34 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The engine stand-in is one static world.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game afresh in a scene and reads it back.</summary>
+static class Game
+{
+    public static void Load(int index)
+    {
+        Engine.Reset();
+        typeof(GameManager).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+        SceneManager.LoadScene(index);
+        Engine.Frame();
+    }
+
+    public static GameObject Named(string name) => Engine.Named(name);
+
+    public static T Script<T>() where T : MonoBehaviour => (T)Engine.Script(typeof(T).Name);
+
+    public static SpriteRenderer Sprite(string name) => Named(name).GetComponent<SpriteRenderer>();
+
+    public static Vector3 At(string name) => Named(name).transform.position;
+
+    public static bool Logged(string line) => Engine.Log.Contains(line);
+
+    public static void Touch(string a, int firstLine, int count)
+    {
+        foreach (var i in Enumerable.Range(firstLine, count)) Engine.Touch(Named(a), Named("line (" + i + ")"));
+    }
+}
