@@ -22,8 +22,9 @@ public class NextSceneScript : MonoBehaviour
 
     /// <summary>
     /// End of a level. The level chosen on the select screen ("levels") decides which key is
-    /// written. Levels 2 to 12 store N+1 under "levelN", matching the unlock checks in
-    /// levels.Start. Level 1 has no branch here, since its key is set on the select screen.
+    /// written. Levels 2 to 29 store N+1 under "levelN", and level 30 stores 30, matching the
+    /// unlock checks in levels.Start. Level 1 has no branch here, since its key is set on the
+    /// select screen.
     /// </summary>
     public void OnClickDecorationNextBtn()
     {
@@ -79,76 +80,76 @@ public class NextSceneScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levels") == 13)
         {
-            PlayerPrefs.SetInt("level12", 14);
+            PlayerPrefs.SetInt("level13", 14);
         }
         if (PlayerPrefs.GetInt("levels") == 14)
         {
-            PlayerPrefs.SetInt("level13", 7);
+            PlayerPrefs.SetInt("level14", 15);
         }
         if (PlayerPrefs.GetInt("levels") == 15)
         {
-            PlayerPrefs.SetInt("level15", 15);
+            PlayerPrefs.SetInt("level15", 16);
 
         }
         if (PlayerPrefs.GetInt("levels") == 16)
         {
 
-            PlayerPrefs.SetInt("level16", 16);
+            PlayerPrefs.SetInt("level16", 17);
         }
         if (PlayerPrefs.GetInt("levels") == 17)
         {
 
-            PlayerPrefs.SetInt("level17", 17);
+            PlayerPrefs.SetInt("level17", 18);
         }
         if (PlayerPrefs.GetInt("levels") == 18)
         {
 
-            PlayerPrefs.SetInt("level18", 18);
+            PlayerPrefs.SetInt("level18", 19);
         }
         if (PlayerPrefs.GetInt("levels") == 19)
         {
 
-            PlayerPrefs.SetInt("level19", 19);
+            PlayerPrefs.SetInt("level19", 20);
         }
         if (PlayerPrefs.GetInt("levels") == 20)
         {
-            PlayerPrefs.SetInt("level20", 20);
+            PlayerPrefs.SetInt("level20", 21);
         }
         if (PlayerPrefs.GetInt("levels") == 21)
         {
-            PlayerPrefs.SetInt("level21", 21);
+            PlayerPrefs.SetInt("level21", 22);
         }
         if (PlayerPrefs.GetInt("levels") == 22)
         {
-            PlayerPrefs.SetInt("level22", 22);
+            PlayerPrefs.SetInt("level22", 23);
         }
         if (PlayerPrefs.GetInt("levels") == 23)
         {
-            PlayerPrefs.SetInt("level23", 223);
+            PlayerPrefs.SetInt("level23", 24);
         }
         if (PlayerPrefs.GetInt("levels") == 24)
         {
-            PlayerPrefs.SetInt("level24", 24);
+            PlayerPrefs.SetInt("level24", 25);
         }
         if (PlayerPrefs.GetInt("levels") == 25)
         {
-            PlayerPrefs.SetInt("level25", 25);
+            PlayerPrefs.SetInt("level25", 26);
         }
         if (PlayerPrefs.GetInt("levels") == 26)
         {
-            PlayerPrefs.SetInt("level26", 26);
+            PlayerPrefs.SetInt("level26", 27);
         }
         if (PlayerPrefs.GetInt("levels") == 27)
         {
-            PlayerPrefs.SetInt("level27", 27);
+            PlayerPrefs.SetInt("level27", 28);
         }
         if (PlayerPrefs.GetInt("levels") == 28)
         {
-            PlayerPrefs.SetInt("level28", 28);
+            PlayerPrefs.SetInt("level28", 29);
         }
         if (PlayerPrefs.GetInt("levels") == 29)
         {
-            PlayerPrefs.SetInt("level29", 29);
+            PlayerPrefs.SetInt("level29", 30);
         }
         if (PlayerPrefs.GetInt("levels") == 30)
         {
