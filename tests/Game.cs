@@ -9,10 +9,12 @@ using Xunit;
 /// <summary>Starts the game afresh in a scene and reads it back.</summary>
 static class Game
 {
-    public static void Load(int index)
+    /// <summary>Loads the scene with fresh saved keys and a fresh GameManager holding the shape.</summary>
+    public static void Load(int index, int shape = 2)
     {
         Engine.Reset();
         typeof(GameManager).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+        GameManager.Instance.shape = shape;
         SceneManager.LoadScene(index);
         Engine.Frame();
     }
@@ -27,8 +29,12 @@ static class Game
 
     public static bool Logged(string line) => Engine.Log.Contains(line);
 
-    public static void Touch(string a, int firstLine, int count)
+    /// <summary>Touches A with count line segments from firstLine on; gives the line after them.</summary>
+    public static int Touch(string a, int firstLine, int count)
     {
         foreach (var i in Enumerable.Range(firstLine, count)) Engine.Touch(Named(a), Named("line (" + i + ")"));
+        return firstLine + count;
     }
+
+    public static bool ColliderOn(string name) => Named(name).GetComponent<BoxCollider>().enabled;
 }
