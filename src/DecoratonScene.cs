@@ -146,9 +146,7 @@ public class DecoratonScene : MonoBehaviour
         iTween.MoveTo(GameObject.Find("okBtn"), iTween.Hash("y", -2.46, "speed", 1f, "easetype", iTween.EaseType.easeOutBack));
 
 
-        // The tail loop stops at 9, so tail[10] is never turned off, and t = 10 never enables
-        // anything.
-        for (int a = 1; a < 10; a++)
+        for (int a = 1; a <= 10; a++)
         {
             if (a == t)
             {
