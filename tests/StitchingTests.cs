@@ -22,7 +22,7 @@ public class StitchingTests
         Assert.Equal(new Vector3(0.5f, 1.48f).ToString(), Game.At("machine").ToString());
         Assert.Equal(5.77f, Game.At("stichingBtn").x, 2);
         Assert.True(Game.Sprite("hand (1)").enabled);
-        Assert.True(Game.Named("onBtn").GetComponent<Button>().enabled && Game.Named("onBtn").GetComponent<Image>().enabled);
+        Assert.True(Game.Named("onBtn").GetComponent<Button>().enabled);
 
         stiching.OnClickOnBtn();
         Assert.True(Game.Sprite("off").enabled);

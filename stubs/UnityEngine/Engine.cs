@@ -116,6 +116,7 @@ namespace UnityEngine
         public static void Frame()
         {
             now += FrameTime;
+            Input.down = false;
             if (pendingScene is int index) Load(index);
 
             foreach (var s in Live().Where(s => !s.started).ToList())
@@ -151,7 +152,6 @@ namespace UnityEngine
                 invokes.Remove(i);
                 if (!i.owner.destroyed) Call(i.owner, i.method);
             }
-            Input.down = false;
         }
 
         static void MouseEvents()

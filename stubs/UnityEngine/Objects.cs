@@ -11,6 +11,8 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
         /// <summary>Removes an object or a component for good.</summary>
         public static void Destroy(Object obj)
         {
@@ -85,8 +87,6 @@ namespace UnityEngine
         }
 
         public void SendMessage(string methodName) => Engine.Send(this, methodName);
-
-        public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
     }
 
     public class Component : Object

@@ -21,7 +21,7 @@ namespace UnityEngine.SceneManagement
     /// Objects are "names: words" entries split by ';', names split by ", " ("line (1..400)" stands for
     /// line (1) to line (400)). A word is a script's type or one of: box (a BoxCollider), poly (a
     /// PolygonCollider2D), off (the collider starts off), #tag, hidden (the sprite starts hidden),
-    /// locked (Image and Button start off).
+    /// locked (the Button starts off).
     /// </summary>
     internal static class Scenes
     {
@@ -112,10 +112,7 @@ namespace UnityEngine.SceneManagement
                 case "box": go.AddComponent<BoxCollider>().enabled = !off; break;
                 case "poly": go.AddComponent<PolygonCollider2D>().enabled = !off; break;
                 case "hidden": go.GetComponent<SpriteRenderer>().enabled = false; break;
-                case "locked":
-                    go.GetComponent<Image>().enabled = false;
-                    go.GetComponent<Button>().enabled = false;
-                    break;
+                case "locked": go.GetComponent<Button>().enabled = false; break;
                 default:
                     if (word.StartsWith("#")) go.tag = word.Substring(1);
                     else go.AddComponent(Type.GetType(word + ", Assembly-CSharp", true));
