@@ -6,7 +6,7 @@ public class stiching : MonoBehaviour {
 	/// Prefix for the five texture sprites of whichever part is being dressed; OnClickOk1Btn
 	/// switches it main → tail → middle.
 	/// </summary>
-	static string textureName = "texture (";
+	string textureName = "texture (";
 
 	void Start ()
 	{

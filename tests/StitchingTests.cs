@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -78,5 +79,12 @@ public class StitchingTests
         Assert.Equal(3, Game.At("nextScene").x, 2);
         Assert.Equal((Swatch(5), Swatch(7), Swatch(9)), (Manager.shapeclr, Manager.tailclr, Manager.middleClr));
         Assert.Equal((2, 4, 5), (Manager.shapeTexture, Manager.tailTexture, Manager.middleTexture));
+
+        // The next level brings the stitching scene again: it starts on the main cloth.
+        SceneManager.LoadScene(7);
+        Engine.Frame();
+        Game.Script<stiching>().OnClickTextrueBtn(3);
+        Assert.True(Game.Sprite("texture (3)").enabled);
+        Assert.Equal(3, Manager.shapeTexture);
     }
 }
