@@ -167,11 +167,11 @@ public class onmousedown : MonoBehaviour
     /// The source is looked up again when the wait ends, so the named object must still exist then.
     /// If this object is disabled first, the coroutine dies and the sound keeps playing.
     /// </summary>
-    IEnumerator StopSound(string abc, float wait)
+    IEnumerator StopSound(string soundName, float wait)
     {
         yield return new WaitForSeconds(wait);
 
-        GameObject.Find(abc).GetComponent<AudioSource>().Stop();
+        GameObject.Find(soundName).GetComponent<AudioSource>().Stop();
        
 
     }
