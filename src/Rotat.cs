@@ -29,17 +29,17 @@ public class Rotat : MonoBehaviour
         {
             // myCam must be set in the inspector, or this throws on the first press.
             screenPos = myCam.WorldToScreenPoint(GameObject.Find("outer-grid").transform.position);
-            var classicalVec = Input.mousePosition - screenPos;
+            var pressDirection = Input.mousePosition - screenPos;
             angleOffset = (Mathf.Atan2(GameObject.Find("outer-grid").transform.right.y,
                 GameObject.Find("outer-grid").transform.right.x)
-                - Mathf.Atan2(classicalVec.y,
-                classicalVec.x)) * Mathf.Rad2Deg;
+                - Mathf.Atan2(pressDirection.y,
+                pressDirection.x)) * Mathf.Rad2Deg;
         }
         if (Input.GetMouseButton(0))
         {
-            var classicalVec2 = Input.mousePosition - screenPos;
-            float angle = Mathf.Atan2(classicalVec2.y,
-                classicalVec2.x) * Mathf.Rad2Deg;
+            var dragDirection = Input.mousePosition - screenPos;
+            float angle = Mathf.Atan2(dragDirection.y,
+                dragDirection.x) * Mathf.Rad2Deg;
             GameObject.Find("outer-grid").transform.eulerAngles = new Vector3(0, 0, angle + angleOffset);
         }
     }
