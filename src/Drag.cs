@@ -28,7 +28,7 @@ public class Drag : MonoBehaviour
 
         // The start position goes in the shared GameManager, so only one drag can be tracked at a
         // time.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.oldPosition = gameObject.transform.position;
 
         if (gameObject.transform.name == "marker")
         {
@@ -59,7 +59,7 @@ public class Drag : MonoBehaviour
 
         // Always snaps back to where the drag began; listeners on ActionUpEvent must act before
         // this line runs.
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.oldPosition;
 
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class GameManager
 {
     private static GameManager instance = null;
-    public Vector3 is_old_position;
+    public Vector3 oldPosition;
 
     /// <summary>
     /// Index into each scene's shape or dress array; defaults to 2 until a pick is made.
