@@ -50,7 +50,7 @@ public class DecoratonScene : MonoBehaviour
         iTween.MoveTo(GameObject.Find("Grid (" + grid + ")"), iTween.Hash("x", -4f, "speed", 1f, "easetype", iTween.EaseType.easeOutElastic));
 
         // Remembers the open grid so MoveOkDown knows which grid to close and what to unlock next.
-        GameManager.Instance.ok = grid;
+        GameManager.Instance.openGrid = grid;
         if (grid == 1)
         {
             GameObject.Find("1 (1)").GetComponent<SpriteRenderer>().enabled = false;
@@ -170,30 +170,30 @@ public class DecoratonScene : MonoBehaviour
     /// </summary>
     public void MoveOkDown()
     {
-        int a = GameManager.Instance.ok;
+        int grid = GameManager.Instance.openGrid;
         iTween.MoveTo(GameObject.Find("okBtn"), iTween.Hash("y", -4.54, "speed", 2f, "easetype", "linear"));
-        iTween.MoveTo(GameObject.Find("Grid (" + a + ")"), iTween.Hash("x", -6, "speed", 2f, "easetype", iTween.EaseType.easeInOutExpo));
+        iTween.MoveTo(GameObject.Find("Grid (" + grid + ")"), iTween.Hash("x", -6, "speed", 2f, "easetype", iTween.EaseType.easeInOutExpo));
         GameObject.Find("Well Done").GetComponent<AudioSource>().Play();
 
-        if (a == 1)
+        if (grid == 1)
         {
             GameObject.Find("1 (2)").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("bracletBtn").GetComponent<Button>().enabled = true;
         }
-        if (a == 2)
+        if (grid == 2)
         {
             GameObject.Find("1 (3)").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("lenseBtn").GetComponent<Button>().enabled = true;
 
 
         }
-        if (a == 3)
+        if (grid == 3)
         {
             GameObject.Find("1 (4)").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("HairBtn").GetComponent<Button>().enabled = true;
 
         }
-        if (a == 4)
+        if (grid == 4)
         {
             GameObject.Find("1 (5)").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("tailBtn").GetComponent<Button>().enabled = true;
@@ -201,7 +201,7 @@ public class DecoratonScene : MonoBehaviour
         }
         // The last grid hides its own icon and brings in the next-scene button in place of
         // unlocking more.
-        if (a == 5)
+        if (grid == 5)
         {
             GameObject.Find("1 (5)").GetComponent<SpriteRenderer>().enabled = false;
             iTween.MoveTo(GameObject.Find("nextScene"), iTween.Hash( "y", -2.46, "easetype", "linear", "speed", 2f));

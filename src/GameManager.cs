@@ -35,7 +35,7 @@ public class GameManager
     /// <summary>
     /// Number of the decoration grid currently open, from 1 to 5.
     /// </summary>
-    public int ok;
+    public int openGrid;
 
 
     public Color tailclr;
