@@ -156,11 +156,11 @@ public class levels : MonoBehaviour
     /// finish screen reads to pick which key to write. The game then moves on through LoadingScene
     /// with SceneNumber 2.
     /// </summary>
-    public void Button_Levels(int a)
+    public void Button_Levels(int level)
     {
         GameManager.Instance.shape = rand;
-        PlayerPrefs.SetInt("levels", a);
-        Debug.Log(a);
+        PlayerPrefs.SetInt("levels", level);
+        Debug.Log(level);
         LoadingScene.SceneNumber = 2;
         SceneManager.LoadScene("LoadingScene");
     }
