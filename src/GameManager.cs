@@ -22,7 +22,7 @@ public class GameManager
     public bool iron = false;
 
     //decoraction scene
-    public int shape2;
+    public int tracedShape;
     public bool middleShape = false;
     public bool tailShape = false;
     public bool tailDone = false;

@@ -50,9 +50,9 @@ public class TriggerStiching : MonoBehaviour {
 			iTween.MoveTo (GameObject.Find("color grid"),iTween.Hash("x", 4.0,"easetype", "linear", "speed",1f));
 			iTween.MoveTo (GameObject.Find("machine"),iTween.Hash("x", 0.5,"y", 5.48,"easetype", "linear", "speed",1f));
 			iTween.MoveTo (GameObject.Find("top"),iTween.Hash("y", 5.5,"speed",1f, "easetype", "linear"));
-			// Hands over to the shape stored in shape2; the shape checks below can then complete
+			// Hands over to the shape stored in tracedShape; the shape checks below can then complete
 			// on later hits with the counter starting from zero.
-			GameManager.Instance.shape = GameManager.Instance.shape2;
+			GameManager.Instance.shape = GameManager.Instance.tracedShape;
 		}
 		//1
 		if(counter >= 78 && GameManager.Instance.shape ==1){

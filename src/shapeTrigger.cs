@@ -96,9 +96,9 @@ public class shapeTrigger : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("marker"), iTween.Hash (
 			"x",1,"y",-5,"easetype","linear", "speed",2f));
 		GameObject.Find ("MarkerCollider").GetComponent<BoxCollider> ().enabled = false;
-		// shape2 keeps the traced shape so RemoveMiddle can restore it later; shape = -1 stops the
+		// tracedShape keeps the traced shape so RemoveMiddle can restore it later; shape = -1 stops the
 		// numbered checks above from firing again.
-		GameManager.Instance.shape2 = GameManager.Instance.shape;
+		GameManager.Instance.tracedShape = GameManager.Instance.shape;
 		GameManager.Instance.shape = -1;
 	}
 	public void MoveSissor()

@@ -154,13 +154,13 @@ public class sissorCutting : MonoBehaviour {
 		GameObject.Find("sissorSound").GetComponent<AudioSource>().Stop();
 		yield return new WaitForSeconds(.5f);
 		// Clearing middleShape ends the cutting phase; shape then takes back the value held in
-		// shape2 (it was -1 during tracing) so the stitching scene can index its shape array with
+		// tracedShape (it was -1 during tracing) so the stitching scene can index its shape array with
 		// it.
 		GameManager.Instance.middleShape=false;
 			iTween.MoveTo (GameObject.Find ("nextScene"), iTween.Hash (
 			"x",3.15,"easetype",iTween.EaseType.easeOutBack, "speed",1f));
 		iTween.ScaleTo (GameObject.Find ("nextScene"),iTween.Hash("x",1.2,"y",1.2,"speed",1f,"looptype","pingPong","easetype","linear"));
-		GameManager.Instance.shape = GameManager.Instance.shape2;
+		GameManager.Instance.shape = GameManager.Instance.tracedShape;
 	}
 	/// <summary>
 	/// tailDone = true makes shapeTrigger use the tail threshold of 106 on the next outline.

@@ -17,7 +17,7 @@ public class stiching : MonoBehaviour {
 		DorbeVan.HideAddBanner();
 
 		iTween.ScaleTo (GameObject.Find ("hand"),iTween.Hash("x",1.2,"y",1.2,"easetype","linear","speed",1f,"looptype","pingpong"));
-		// Uses the shape number as a direct array index: restored from shape2 when cutting ends,
+		// Uses the shape number as a direct array index: restored from tracedShape when cutting ends,
 		// and it must be within the bounds of shape.
 		shape [GameManager.Instance.shape].SetActive (true);
 	}

@@ -21,7 +21,7 @@ public class CuttingShapesTests
         int line = Game.Touch("MarkerCollider", 1, 95);
         Assert.True(Game.ColliderOn("shape3 cutting"));
         Assert.True(Game.Sprite("hand").enabled);
-        Assert.Equal((3, -1), (Manager.shape2, Manager.shape));
+        Assert.Equal((3, -1), (Manager.tracedShape, Manager.shape));
         Engine.Wait(3);
         Assert.Equal(new Vector3(1, -5).ToString(), Game.At("marker").ToString());
 
@@ -67,7 +67,7 @@ public class CuttingShapesTests
             Assert.False(Game.ColliderOn("shape" + shape + " cutting"));
             Game.Touch("MarkerCollider", need[shape], 1);
             Assert.True(Game.ColliderOn("shape" + shape + " cutting"));
-            Assert.Equal((shape, -1), (Manager.shape2, Manager.shape));
+            Assert.Equal((shape, -1), (Manager.tracedShape, Manager.shape));
         }
     }
 

@@ -13,7 +13,7 @@ public class StitchingTests
     public void ClothTailAndMiddleAreSewnColouredAndTextured()
     {
         Game.Load(7, shape: 4);
-        Manager.shape2 = 4;
+        Manager.tracedShape = 4;
         var stiching = Game.Script<stiching>();
         Assert.True(Game.Named("shape (4)").activeSelf);
 
