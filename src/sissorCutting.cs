@@ -65,18 +65,18 @@ public class sissorCutting : MonoBehaviour {
 	/// Flight of the main garment: pieces "2", "4", "3" and "1" leave in that order after the given
 	/// delays, then the cut cloth rises off the screen and the scissors are put away.
 	/// </summary>
-	IEnumerator RemoveParts(float ist , float iind , float iiird , float ivth){
+	IEnumerator RemoveParts(float firstDelay , float secondDelay , float thirdDelay , float fourthDelay){
 			
-			yield return new WaitForSeconds(ist);
+			yield return new WaitForSeconds(firstDelay);
 			iTween.MoveTo (GameObject.Find ("2"), iTween.Hash (
 				"x",6.78, "y",4, "easetype","linear", "speed",2.5f));
-			yield return new WaitForSeconds(iind);
+			yield return new WaitForSeconds(secondDelay);
 			iTween.MoveTo (GameObject.Find ("4"), iTween.Hash (
 				"x",6.78, "y",-1.09, "easetype","linear", "speed",2.5f));
-			yield return new WaitForSeconds(iiird);
+			yield return new WaitForSeconds(thirdDelay);
 			iTween.MoveTo (GameObject.Find ("3"), iTween.Hash (
 				"x",-7.178, "y",-1.9, "easetype","linear", "speed",2.5f));
-			yield return new WaitForSeconds(ivth);
+			yield return new WaitForSeconds(fourthDelay);
 			iTween.MoveTo (GameObject.Find ("1"), iTween.Hash (
 				"x",-7.78, "y",1.05, "easetype","linear", "speed",2.5f));
 			yield return new WaitForSeconds(1);
@@ -100,18 +100,18 @@ public class sissorCutting : MonoBehaviour {
 	/// Same sequence as RemoveParts for pieces t1 to t4, then it brings out the middle outline and
 	/// flips the flags from tail to middle.
 	/// </summary>
-	IEnumerator RemoveTail(float ist , float iind , float iiird , float ivth){
+	IEnumerator RemoveTail(float firstDelay , float secondDelay , float thirdDelay , float fourthDelay){
 
-		yield return new WaitForSeconds(ist);
+		yield return new WaitForSeconds(firstDelay);
 		iTween.MoveTo (GameObject.Find ("t2"), iTween.Hash (
 			"x",6.78, "y",4, "easetype","linear", "speed",2.5f));
-		yield return new WaitForSeconds(iind);
+		yield return new WaitForSeconds(secondDelay);
 		iTween.MoveTo (GameObject.Find ("t4"), iTween.Hash (
 			"x",6.78, "y",-1.09, "easetype","linear", "speed",2.5f));
-		yield return new WaitForSeconds(iiird);
+		yield return new WaitForSeconds(thirdDelay);
 		iTween.MoveTo (GameObject.Find ("t3"), iTween.Hash (
 			"x",-7.178, "y",-1.9, "easetype","linear", "speed",2.5f));
-		yield return new WaitForSeconds(ivth);
+		yield return new WaitForSeconds(fourthDelay);
 		iTween.MoveTo (GameObject.Find ("t1"), iTween.Hash (
 			"x",-7.78, "y",1.05, "easetype","linear", "speed",2.5f));
 		yield return new WaitForSeconds(1);
@@ -134,18 +134,18 @@ public class sissorCutting : MonoBehaviour {
 		GameManager.Instance.tailDone = false;
 		GameManager.Instance.middleShape=true;
 	}
-	IEnumerator RemoveMiddle(float ist , float iind , float iiird , float ivth){
+	IEnumerator RemoveMiddle(float firstDelay , float secondDelay , float thirdDelay , float fourthDelay){
 
-		yield return new WaitForSeconds(ist);
+		yield return new WaitForSeconds(firstDelay);
 		iTween.MoveTo (GameObject.Find ("m2"), iTween.Hash (
 			"x",6.78, "y",4, "easetype","linear", "speed",2.5f));
-		yield return new WaitForSeconds(iind);
+		yield return new WaitForSeconds(secondDelay);
 		iTween.MoveTo (GameObject.Find ("m4"), iTween.Hash (
 			"x",6.78, "y",-1.09, "easetype","linear", "speed",2.5f));
-		yield return new WaitForSeconds(iiird);
+		yield return new WaitForSeconds(thirdDelay);
 		iTween.MoveTo (GameObject.Find ("m3"), iTween.Hash (
 			"x",-7.178, "y",-1.9, "easetype","linear", "speed",2.5f));
-		yield return new WaitForSeconds(ivth);
+		yield return new WaitForSeconds(fourthDelay);
 		iTween.MoveTo (GameObject.Find ("m1"), iTween.Hash (
 			"x",-7.78, "y",1.05, "easetype","linear", "speed",2.5f));
 		yield return new WaitForSeconds(1);
