@@ -40,15 +40,21 @@ namespace UnityEngine
         /// <summary>Back to an empty world at time 0, with no saved keys.</summary>
         public static void Reset()
         {
+            Clear();
+            Log.Clear();
+            PlayerPrefs.DeleteAll();
+            now = 0;
+            pressed = released = Input.down = Input.held = false;
+        }
+
+        /// <summary>No objects, and nothing pending that a scene's scripts left behind.</summary>
+        static void Clear()
+        {
             objects = new List<GameObject>();
             routines.Clear();
             invokes.Clear();
             contacts.Clear();
-            Log.Clear();
-            PlayerPrefs.DeleteAll();
-            now = 0;
             pendingScene = null;
-            pressed = released = Input.down = Input.held = false;
             mouseTarget = null;
         }
 
@@ -180,13 +186,8 @@ namespace UnityEngine
 
         static void Load(int index)
         {
-            pendingScene = null;
             foreach (var o in objects) Object.Destroy(o);
-            objects = new List<GameObject>();
-            routines.Clear();
-            invokes.Clear();
-            contacts.Clear();
-            mouseTarget = null;
+            Clear();
             var camera = new GameObject("Main Camera");
             camera.transform.position = new Vector3(0, 0, -10);
             Camera.main = camera.AddComponent<Camera>();
